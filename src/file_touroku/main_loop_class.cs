@@ -1281,7 +1281,7 @@ namespace file_touroku
             }
             if (_Form1.radioButton7.Checked)
             {
-                mft mft = new mft(_Form1);
+                MftScanner mft = new MftScanner(_Form1);
                 mft.mft_start();
             }
         }
