@@ -389,7 +389,7 @@ namespace file_touroku
                 var fileName = Path.GetFileName(filename);
                 // A new Shell.Application COM object is made for every file. GetDetailsOf reads
                 // the same columns that Explorer shows for the item.
-                dynamic app = Activator.CreateInstance(Type.GetTypeFromProgID("Shell.Application"));
+                dynamic app = Microsoft.VisualBasic.Interaction.CreateObject("Shell.Application");
                 app.Windows();
                 Shell32.Folder folder = app.NameSpace(folderPath);
                 Shell32.FolderItem item = folder.ParseName(fileName);

@@ -39,8 +39,8 @@ namespace file_touroku.Tests
         }
 
         /// <summary>
-        /// Two black squares on white at the given size, on the main diagonal or, for other, on
-        /// the other one: the same picture at two sizes hashes alike.
+        /// A black and a grey block on white at the given size, or, for other, its mirror image:
+        /// the same picture at 64 and 128 pixels hashes alike.
         /// </summary>
         public string Picture(string folder, string name, int size, bool other = false)
         {
@@ -48,10 +48,15 @@ namespace file_touroku.Tests
             using (var bitmap = new Bitmap(size, size))
             using (var graphics = Graphics.FromImage(bitmap))
             {
-                int half = size / 2;
+                int unit = size / 8;
                 graphics.Clear(Color.White);
-                graphics.FillRectangle(Brushes.Black, 0, other ? half : 0, half, half);
-                graphics.FillRectangle(Brushes.Black, half, other ? 0 : half, half, half);
+                if (other)
+                {
+                    graphics.TranslateTransform(size, 0);
+                    graphics.ScaleTransform(-1, 1);
+                }
+                graphics.FillRectangle(Brushes.Black, 0, 0, 3 * unit, 5 * unit);
+                graphics.FillRectangle(Brushes.Gray, 5 * unit, 2 * unit, 3 * unit, 6 * unit);
                 bitmap.Save(path, ImageFormat.Png);
             }
             return path;
@@ -94,10 +99,11 @@ namespace file_touroku.Tests
         }
 
         /// <summary>
-        /// Clicks the button and pumps until the job logs its end.
+        /// Clears the log, clicks the button and pumps until the job logs its end.
         /// </summary>
         public void Click(Button button)
         {
+            Form.textBox2.Clear();
             button.PerformClick();
             Pump(() => Log.Contains("終わりました。"));
         }
