@@ -174,9 +174,7 @@ namespace file_touroku
                 {
                     if (Regex.IsMatch(path, prot_st, RegexOptions.IgnoreCase))
                     {
-                        // The move path reuses the delete wording in this message, so the log says
-                        // "削除しません" even though the skipped operation is a move.
-                        _Form1.Invoke(new del_mes(_Form1.mes1_kansu), path + ":プロテクトで守られたフォルダ内のファイルなので削除しません。スルーします。", 2);
+                        _Form1.Invoke(new del_mes(_Form1.mes1_kansu), path + ":プロテクトで守られたフォルダ内のファイルなので移動しません。スルーします。", 2);
                         return;
                     }
                 }

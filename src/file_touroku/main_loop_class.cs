@@ -66,7 +66,7 @@ namespace file_touroku
                 }
                 if (Directory.Exists(path))
                 {
-                    lists = folder_get(path);
+                    lists.AddRange(folder_get(path));
                 }
                 if (!_Form1.stop_flag)
                 {
@@ -916,9 +916,8 @@ namespace file_touroku
                         else
                         {
                             // The update delegate runs only if the same path is added twice. It
-                            // then stores the value passed into the delegate plus 1, not the new
-                            // hash.
-                            hash_pair_lists.AddOrUpdate(get_url, hash_ulong, (key, value) => value + 1);
+                            // then keeps the hash already stored.
+                            hash_pair_lists.AddOrUpdate(get_url, hash_ulong, (key, value) => value);
                         }
                     }
                 }
@@ -997,7 +996,7 @@ namespace file_touroku
                             _Form1.Invoke(new del_mes(_Form1.mes1_kansu), get_url + "：ハッシュが取得できません。", 2);
                             return;
                         }
-                        hash_pair_lists.AddOrUpdate(get_url, hash_ulong, (key, value) => value + 1);
+                        hash_pair_lists.AddOrUpdate(get_url, hash_ulong, (key, value) => value);
 
                     }
                     return;
@@ -1098,6 +1097,10 @@ namespace file_touroku
             {
                 _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
             }
+            if (_Form1.checkBox5.Checked)
+            {
+                _Form1.Invoke(new del_gif_anime(_Form1.gif_anime_func));
+            }
             _Form1.Invoke(new del_mes(_Form1.mes1_kansu), "終わりました。", 2);
             _Form1.end_flag = true;
         }
@@ -1119,9 +1122,8 @@ namespace file_touroku
             stopwatch.Start();
             try
             {
-                // The list is read with File.ReadAllLines' default encoding, unlike write_text_sub
-                // and batch_start, which use Shift_JIS.
-                foreach (string text in File.ReadAllLines("folder.txt"))
+                // The list is read in Shift_JIS, as write_text_sub writes it and batch_start reads it.
+                foreach (string text in File.ReadAllLines("folder.txt", Encoding.GetEncoding("shift_jis")))
                 {
                     if (!lists.Contains(text) && Directory.Exists(text))
                     {

@@ -67,6 +67,22 @@ namespace file_touroku.Tests
         }
 
         [Fact]
+        public void MoveSkipsAProtectedPath()
+        {
+            using (var w = new Window())
+            {
+                string prot = w.Picture(w.Folder("protect"), "prot.png", 64);
+                w.Form.textBox3.Text = w.Folder("target");
+                w.Form.checkBox11.Checked = true;
+                w.Form.textBox8.Text = "protect";
+                w.Rows(true, prot);
+                w.Click(w.Form.button6);
+                Assert.True(File.Exists(prot));
+                Assert.Contains(prot + ":プロテクトで守られたフォルダ内のファイルなので移動しません。スルーします。", w.Log);
+            }
+        }
+
+        [Fact]
         public void MoveAndCopyReportAnEmptyOrMissingFolder()
         {
             using (var w = new Window())

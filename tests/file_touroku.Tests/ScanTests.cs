@@ -19,6 +19,15 @@ namespace file_touroku.Tests
             return w.Grid.Rows.Cast<DataRow>().Select(r => r["name"] + ":" + r["check"]).ToArray();
         }
 
+        /// <summary>
+        /// Clears the grid, so that a run that shows none leaves it empty, and clicks.
+        /// </summary>
+        private static void Scan(Window w, Button button)
+        {
+            w.Form.dataGridView1.DataSource = null;
+            w.Click(button);
+        }
+
         private static void FolderTxt(Window w, params string[] folders)
         {
             File.WriteAllLines(Path.Combine(w.Dir, "folder.txt"), folders, Encoding.GetEncoding("shift_jis"));
@@ -34,7 +43,7 @@ namespace file_touroku.Tests
                 w.Picture(folder, "big.png", 128);
                 w.Picture(folder, "other.png", 64, true);
                 w.Form.comboBox1.Text = folder;
-                w.Click(w.Form.button1);
+                Scan(w, w.Form.button1);
                 Assert.Equal(new[] { "big.png:False", "small.png:True" }, Rows(w));
                 Assert.Equal(new[] { "128x128", "64x64" }, w.Grid.Rows.Cast<DataRow>().Select(r => (string)r["width_height"]));
             }
@@ -45,17 +54,17 @@ namespace file_touroku.Tests
         {
             using (var w = new Window())
             {
-                string x = w.Folder("x"), y = w.Folder("y");
+                string x = w.Folder("写真"), y = w.Folder("画像");
                 w.Picture(x, "small.png", 64);
                 w.Picture(y, "big.png", 128);
                 w.Form.radioButton20.Checked = true;
                 w.Form.textBox12.Text = x + "\r\n" + y;
-                w.Click(w.Form.button1);
+                Scan(w, w.Form.button1);
                 Assert.Equal(2, Rows(w).Length);
 
                 FolderTxt(w, x, y);
                 w.Form.radioButton21.Checked = true;
-                w.Click(w.Form.button1);
+                Scan(w, w.Form.button1);
                 Assert.Equal(2, Rows(w).Length);
             }
         }
@@ -69,7 +78,9 @@ namespace file_touroku.Tests
                 w.Picture(x, "small.png", 64);
                 w.Picture(y, "big.png", 128);
                 FolderTxt(w, x, y);
-                w.Click(w.Form.button4);
+                w.Form.checkBox5.Checked = true;
+                Scan(w, w.Form.button4);
+                Assert.False(w.Form.pictureBox1.Visible);
                 Assert.Null(w.Grid);
                 Assert.Equal(2, w.Log.Split('\n').Count(l => l.StartsWith("重複ファイルは無いです。")));
             }
@@ -88,16 +99,34 @@ namespace file_touroku.Tests
         }
 
         [Fact]
-        public void DroppedFilesAndFoldersAreScanned()
+        public void DroppedFoldersAreScannedTogether()
         {
             using (var w = new Window())
             {
-                string folder = w.Folder("pics");
-                w.Picture(folder, "small.png", 64);
-                w.Picture(folder, "big.png", 128);
-                w.Form.strFileName = new[] { folder };
+                string x = w.Folder("x"), y = w.Folder("y");
+                w.Picture(x, "small.png", 64);
+                w.Picture(y, "big.png", 128);
+                w.Form.strFileName = new[] { x, y };
                 w.Run(new main_loop_class(w.Form).d_d_start);
                 Assert.Equal(2, Rows(w).Length);
+            }
+        }
+
+        [Fact]
+        public void AFileDroppedWithItsFolderKeepsItsHash()
+        {
+            using (var w = new Window())
+            {
+                string small = w.Picture(w.Dir, "small.png", 64);
+                w.Picture(w.Dir, "big.png", 128);
+                w.Form.strFileName = new[] { w.Dir, small };
+                foreach (bool parallel in new[] { false, true })
+                {
+                    w.Form.checkBox8.Checked = parallel;
+                    w.Run(new main_loop_class(w.Form).d_d_start);
+                    Assert.Equal(2, Rows(w).Length);
+                    w.Form.dataGridView1.DataSource = null;
+                }
             }
         }
 
@@ -116,11 +145,11 @@ namespace file_touroku.Tests
                 {
                     method.Checked = true;
                     w.Form.checkBox9.Checked = false;
-                    w.Click(w.Form.button1);
+                    Scan(w, w.Form.button1);
                     Assert.Equal(3, Rows(w).Length);
                     w.Form.checkBox9.Checked = true;
                     w.Form.textBox9.Text = "a*";
-                    w.Click(w.Form.button1);
+                    Scan(w, w.Form.button1);
                     Assert.Equal(2, Rows(w).Length);
                 }
                 Assert.Equal(new[] { folder }, File.ReadAllLines(Path.Combine(w.Dir, "folder.txt")));
@@ -143,7 +172,7 @@ namespace file_touroku.Tests
                     foreach (bool parallel in new[] { false, true })
                     {
                         w.Form.checkBox8.Checked = parallel;
-                        w.Click(w.Form.button1);
+                        Scan(w, w.Form.button1);
                         Assert.Equal(new[] { "big.png", "small.png" }, Rows(w).Select(r => r.Split(':')[0]).OrderBy(n => n));
                     }
                 }
@@ -170,7 +199,7 @@ namespace file_touroku.Tests
                 foreach (var order in kept)
                 {
                     order.Item1.Checked = true;
-                    w.Click(w.Form.button1);
+                    Scan(w, w.Form.button1);
                     Assert.Equal(order.Item2 + ":False", Rows(w)[0]);
                     Assert.EndsWith(":True", Rows(w)[1]);
                 }
@@ -188,17 +217,16 @@ namespace file_touroku.Tests
                 w.Form.textBox11.Text = "big";
                 w.Form.checkBox2.Checked = true;
                 w.Form.radioButton18.Checked = true;
-                w.Click(w.Form.button1);
+                Scan(w, w.Form.button1);
                 Assert.Equal(new[] { "big.png:True", "small.png:False" }, Rows(w).OrderBy(r => r));
                 Assert.All(w.Grid.Rows.Cast<DataRow>(), r => Assert.EndsWith(" KB", (string)r["GetDetails_size"]));
 
                 w.Form.radioButton19.Checked = true;
-                w.Click(w.Form.button1);
+                Scan(w, w.Form.button1);
                 Assert.Equal(new[] { "big.png:False", "small.png:True" }, Rows(w).OrderBy(r => r));
 
                 w.Form.textBox11.Text = "(";
-                w.Form.dataGridView1.DataSource = null;
-                w.Click(w.Form.button1);
+                Scan(w, w.Form.button1);
                 Assert.Null(w.Grid);
                 Assert.Contains("重複ファイルは無いです。", w.Log);
                 Assert.Contains("(", w.Log.Replace("ミリ秒", ""));
@@ -215,7 +243,7 @@ namespace file_touroku.Tests
                 w.Picture(w.Dir, "other.png", 64, true);
                 w.Form.comboBox1.Text = w.Dir;
                 w.Form.checkBox3.Checked = true;
-                w.Click(w.Form.button1);
+                Scan(w, w.Form.button1);
                 Assert.Equal("2", w.Form.label2.Text);
                 Assert.Equal(2, w.Form.progressBar1.Value);
                 Assert.Equal(2, w.Form.progressBar1.Maximum);
@@ -240,7 +268,7 @@ namespace file_touroku.Tests
                         w.Form.button2.PerformClick();
                     }
                 };
-                w.Click(w.Form.button1);
+                Scan(w, w.Form.button1);
                 Assert.True(shown);
                 Assert.False(w.Form.pictureBox1.Visible);
                 Assert.False(w.Form.stop_flag);
