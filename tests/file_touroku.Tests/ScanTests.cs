@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -229,7 +230,7 @@ namespace file_touroku.Tests
                 Scan(w, w.Form.button1);
                 Assert.Null(w.Grid);
                 Assert.Contains("重複ファイルは無いです。", w.Log);
-                Assert.Contains("(", w.Log.Replace("ミリ秒", ""));
+                Assert.Contains(Assert.Throws<ArgumentException>(() => new Regex("(")).Message, w.Log);
             }
         }
 
