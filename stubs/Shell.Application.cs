@@ -41,6 +41,14 @@ namespace Shell32
                 get { return Path.GetFileName(path); }
             }
 
+            void Folder._VtblGap1_4()
+            {
+            }
+
+            void Folder._VtblGap2_3()
+            {
+            }
+
             public FolderItem ParseName(string bName)
             {
                 return File.Exists(Path.Combine(path, bName)) ? new ShellFolderItem { Name = bName } : null;
@@ -73,6 +81,10 @@ namespace Shell32
         private class ShellFolderItem : FolderItem
         {
             public string Name { get; set; }
+
+            void FolderItem._VtblGap1_2()
+            {
+            }
         }
     }
 }
