@@ -146,9 +146,10 @@ namespace file_touroku
             this._Form1.Invoke(new del_mes(this._Form1.mes1_kansu), "mftを取得します。", 2);
             this._Form1.Invoke(new del_mes(this._Form1.mes1_kansu), "しばらく時間が掛かるのでお待ち下さい。", 2);
 
-            // Routes System.Diagnostics.Trace output to the console; a new listener is added on
-            // each call.
-            System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener(System.Console.Out));
+            // Routes System.Diagnostics.Trace output to the console; each call replaces the listener
+            // that an earlier call added.
+            System.Diagnostics.Trace.Listeners.Remove("mft");
+            System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener(System.Console.Out, "mft"));
 
             IEnumerable<INode> nodes = null;
 
@@ -236,7 +237,7 @@ namespace file_touroku
         /// Filters the nodes into full paths and hands them to main_loop_class.table_insert; a stop
         /// request returns without handing anything on. A node is kept when it is not a directory,
         /// its name matches a dot followed by textBox7's pattern, it falls within the count limit
-        /// when checkBox1 is on, and its size read as an int is positive.
+        /// when checkBox1 is on, and its size read as a long is positive.
         /// </summary>
         private void AnalyzeSimilarity(IEnumerable<INode> nodes, System.IO.DriveInfo driveInfo)
         {
@@ -352,11 +353,11 @@ namespace file_touroku
                         return;
                     }
 
-                    // count and prog_count are locals shared by every thread; count drives the
-                    // limit and the progress value, and prog_count sets the spacing between
-                    // updates.
-                    count++;
-                    prog_count++;
+                    // count and prog_count are locals shared by every thread, so they rise through
+                    // Interlocked; count_now, this node's own count, drives the limit and the
+                    // progress value, and prog_count sets the spacing between updates.
+                    int count_now = System.Threading.Interlocked.Increment(ref count);
+                    System.Threading.Interlocked.Increment(ref prog_count);
 
                     if (this._Form1.checkBox3.Checked)
                     {
@@ -379,11 +380,11 @@ namespace file_touroku
                         {
                             try
                             {
-                                // count is only sent while it does not exceed the total node count
-                                // reported with mode 2.
-                                if (count <= nodes.Count())
+                                // count_now is only sent while it does not exceed the total node
+                                // count reported with mode 2.
+                                if (count_now <= nodes.Count())
                                 {
-                                    _Form1.Invoke(new progDelegate(_Form1.prog), count, 3);
+                                    _Form1.Invoke(new progDelegate(_Form1.prog), count_now, 3);
                                     prog_count = 0;
                                 }
                             }
@@ -403,7 +404,17 @@ namespace file_touroku
                     // The pattern is a literal dot followed by textBox7's text, unanchored and
                     // case-insensitive: with jpg, photo.JPG and photo.jpg.bak both match, while
                     // photojpg does not.
-                    if (Regex.IsMatch(node.Name, "\\." + this._Form1.textBox7.Text,RegexOptions.IgnoreCase) == false) // デフォルトでvideoフォルダは省くように設定
+                    // An invalid pattern is reported, and the node is left out.
+                    bool reg_flag = false;
+                    try
+                    {
+                        reg_flag = Regex.IsMatch(node.Name, "\\." + this._Form1.textBox7.Text, RegexOptions.IgnoreCase);
+                    }
+                    catch (Exception ex)
+                    {
+                        _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
+                    }
+                    if (reg_flag == false) // デフォルトでvideoフォルダは省くように設定
                     {
                         flag = true;
                     }
@@ -425,21 +436,21 @@ namespace file_touroku
                             _Form1.Invoke(new del_mes(_Form1.mes1_kansu), "ドライブの一括取得で取得リミット数に数値以外の文字列があるように思われます。", 2);
                         }
 
-                        if (count > th_count)
+                        if (count_now > th_count)
                         {
                             return;
                         }
                     }
 
 
-                    int size = 0;
+                    long size = 0;
                     string FullName = "";
                     try
                     {
                         FullName = node.FullName;
                         // If reading FullName or Size throws, size stays 0 and the node is dropped
                         // below.
-                        size = (int)node.Size;
+                        size = (long)node.Size;
                     }
                     catch (Exception ex)
                     {
@@ -519,7 +530,16 @@ namespace file_touroku
 
                     if ((childNode.Attributes & FileAttributes.Directory) == 0) 
                     {
-                        if (Regex.IsMatch(childNode.Name, "\\." + this._Form1.textBox7.Text, RegexOptions.IgnoreCase)) // デフォルトでvideoフォルダは省くように設定
+                        bool reg_flag = false;
+                        try
+                        {
+                            reg_flag = Regex.IsMatch(childNode.Name, "\\." + this._Form1.textBox7.Text, RegexOptions.IgnoreCase);
+                        }
+                        catch (Exception ex)
+                        {
+                            _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
+                        }
+                        if (reg_flag) // デフォルトでvideoフォルダは省くように設定
                         {
                             if (this._Form1.checkBox1.Checked) // 一括
                             {
@@ -540,12 +560,12 @@ namespace file_touroku
                                 }
                             }
 
-                            int size = 0;
+                            long size = 0;
                             string FullName = "";
                             try
                             {
                                 FullName = childNode.FullName;
-                                size = (int)childNode.Size;
+                                size = (long)childNode.Size;
                             }
                             catch (Exception ex)
                             {
@@ -564,7 +584,11 @@ namespace file_touroku
             }
 
             // The collected paths, whose order is not fixed after the parallel pass, are passed to
-            // main_loop_class.table_insert.
+            // main_loop_class.table_insert, unless a stop request came during the pass.
+            if (this._Form1.stop_flag == false)
+            {
+                return;
+            }
             main_loop_class main_loop = new main_loop_class(_Form1);
             main_loop.table_insert(files_Arraylists);
         }

@@ -71,10 +71,10 @@ namespace file_touroku
             if (_Form1.checkBox7.Checked)
             {
                 DateTime date = File.GetLastWriteTime(path);
-                // Rounding to whole days means a file written 13 hours ago counts as 1 day and is
-                // skipped, while one written 11 hours ago counts as 0 and is processed. A
-                // last-write time in the future gives a negative count and is never skipped.
-                int day_num = (int)Math.Round((DateTime.Now - date).TotalDays);
+                // Only whole days count, so a file is skipped once it was written 24 hours ago or
+                // more. A last-write time in the future gives a negative count and is never
+                // skipped.
+                int day_num = (int)Math.Floor((DateTime.Now - date).TotalDays);
                 if (day_num > 0)
                 {
                     _Form1.Invoke(new del_mes(_Form1.mes1_kansu), path + ":1日以上前の古いファイルなので削除しません。", 2);
@@ -86,11 +86,12 @@ namespace file_touroku
                 string prot_st = _Form1.textBox8.Text;
                 try
                 {
-                    // The text box is used as a regular expression, not a literal folder name, so
-                    // characters such as backslash or dot keep their regex meaning. An invalid
-                    // pattern throws, is reported, and the file is then processed as if
-                    // unprotected. An empty pattern matches every path, so all files are skipped.
-                    if (Regex.IsMatch(path, prot_st, RegexOptions.IgnoreCase))
+                    // The text protects a path that contains it as typed, such as a plain folder
+                    // path with backslashes, or that matches it as a regular expression. An
+                    // invalid pattern that the path does not contain throws, is reported, and the
+                    // file is then processed as if unprotected. An empty text matches every path,
+                    // so all files are skipped.
+                    if (path.IndexOf(prot_st, StringComparison.OrdinalIgnoreCase) >= 0 || Regex.IsMatch(path, prot_st, RegexOptions.IgnoreCase))
                     {
                         _Form1.Invoke(new del_mes(_Form1.mes1_kansu), path + ":プロテクトで守られたフォルダ内のファイルなので削除しません。スルーします。", 2);
                         return;
@@ -112,6 +113,7 @@ namespace file_touroku
                 catch (Exception E3)
                 {
                     _Form1.Invoke(new del_mes(_Form1.mes1_kansu), E3.Message, 2);
+                    return;
                 }
             }
             else
@@ -129,8 +131,7 @@ namespace file_touroku
                 try
                 {
                     // Appends one path per line in Shift_JIS to a file in the process's current
-                    // directory. The line is written only after the delete step, and it is written
-                    // even when File.Delete failed and reported an error.
+                    // directory. The line is written only after the delete step succeeded.
                     sw3 = new StreamWriter("delete_log.txt", true, Encoding.GetEncoding("shift_jis"));
                     sw3.WriteLine(path);
                 }
@@ -160,7 +161,7 @@ namespace file_touroku
             if (_Form1.checkBox7.Checked)
             {
                 DateTime date = File.GetLastWriteTime(path);
-                int day_num = (int)Math.Round((DateTime.Now - date).TotalDays);
+                int day_num = (int)Math.Floor((DateTime.Now - date).TotalDays);
                 if (day_num > 0)
                 {
                     _Form1.Invoke(new del_mes(_Form1.mes1_kansu), path + ":1日以上前の古いファイルなので移動しません。", 2);
@@ -172,7 +173,7 @@ namespace file_touroku
                 string prot_st = _Form1.textBox8.Text;
                 try
                 {
-                    if (Regex.IsMatch(path, prot_st, RegexOptions.IgnoreCase))
+                    if (path.IndexOf(prot_st, StringComparison.OrdinalIgnoreCase) >= 0 || Regex.IsMatch(path, prot_st, RegexOptions.IgnoreCase))
                     {
                         _Form1.Invoke(new del_mes(_Form1.mes1_kansu), path + ":プロテクトで守られたフォルダ内のファイルなので移動しません。スルーします。", 2);
                         return;
@@ -187,11 +188,12 @@ namespace file_touroku
             try
             {
                 // A failed move, such as a locked file or the destination appearing in between, is
-                // swallowed with no message, after "を移動します。" has already been shown.
+                // reported after "を移動します。".
                 File.Move(path, after_path);
             }
-            catch (Exception)
+            catch (Exception E3)
             {
+                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), E3.Message, 2);
             }
         }
         /// <summary>
@@ -203,7 +205,7 @@ namespace file_touroku
             if (_Form1.checkBox7.Checked)
             {
                 DateTime date = File.GetLastWriteTime(path);
-                int day_num = (int)Math.Round((DateTime.Now - date).TotalDays);
+                int day_num = (int)Math.Floor((DateTime.Now - date).TotalDays);
                 if (day_num > 0)
                 {
                     _Form1.Invoke(new del_mes(_Form1.mes1_kansu), path + ":1日以上前の古いファイルなのでコピーしません。", 2);
@@ -215,8 +217,9 @@ namespace file_touroku
             {
                 File.Copy(path, after_path);
             }
-            catch (Exception)
+            catch (Exception E3)
             {
+                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), E3.Message, 2);
             }
         }
 

@@ -362,12 +362,10 @@ namespace file_touroku
                     lists.Add(hash_ulong);
                 }
                 var dataRow = dataTable1.NewRow();
-                // The later checks win. With checkBox3 alone the access time replaces the creation
-                // time, and checkBox1 then replaces either with the last write time. With neither
-                // box checked the date is the current time, so every row in a group has nearly the
-                // same date.
+                // The later checks win. The date is the creation time, checkBox3 takes the access
+                // time instead, and checkBox1 then replaces either with the last write time.
                 DateTime datetime = DateTime.Now;
-                if (_Form1.checkBox3.Checked)
+                if (!_Form1.checkBox3.Checked)
                 {
                     datetime = System.IO.File.GetCreationTime(filename);
                 }
@@ -495,7 +493,7 @@ namespace file_touroku
                 {
                     //ファイルのサイズ
                     FileInfo fileInfo = new System.IO.FileInfo(filename);
-                    int filesize = (int)fileInfo.Length;
+                    long filesize = fileInfo.Length;
                     //ファイルのタイムスタンプ
                     dataRow["path"] = filename;
                     dataRow["hash"] = hash_ulong;
@@ -865,7 +863,17 @@ namespace file_touroku
                         }
                     }
                     //正規表現
-                    if (Regex.IsMatch(get_url, textBox7, RegexOptions.IgnoreCase))
+                    // An invalid pattern is reported for each file, and that file is left out.
+                    bool reg_flag = false;
+                    try
+                    {
+                        reg_flag = Regex.IsMatch(get_url, textBox7, RegexOptions.IgnoreCase);
+                    }
+                    catch (Exception ex)
+                    {
+                        _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
+                    }
+                    if (reg_flag)
                     {
                         ulong hash_ulong = 0;
                         FileStream fs = null;
@@ -934,7 +942,7 @@ namespace file_touroku
                         // dispatches the rest, and each of them returns here at once.
                         return;
                     }
-                    count2 = count2 + 1;
+                    System.Threading.Interlocked.Increment(ref count2);
                     //正規表現
                     string textBox7 = _Form1.textBox7.Text;
                     //プログレスバーの表示を更新する
@@ -954,7 +962,16 @@ namespace file_touroku
                         }
                     }
                     //正規表現
-                    if (Regex.IsMatch(get_url, textBox7, RegexOptions.IgnoreCase))
+                    bool reg_flag = false;
+                    try
+                    {
+                        reg_flag = Regex.IsMatch(get_url, textBox7, RegexOptions.IgnoreCase);
+                    }
+                    catch (Exception ex)
+                    {
+                        _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
+                    }
+                    if (reg_flag)
                     {
                         ulong hash_ulong = 0;
                         FileStream fs = null;
@@ -1381,7 +1398,16 @@ namespace file_touroku
                 {
                     //正規表現 
                     string textBox7 = _Form1.textBox7.Text;
-                    if (Regex.IsMatch(path_hold, textBox7, RegexOptions.IgnoreCase))
+                    bool reg_flag = false;
+                    try
+                    {
+                        reg_flag = Regex.IsMatch(path_hold, textBox7, RegexOptions.IgnoreCase);
+                    }
+                    catch (Exception ex)
+                    {
+                        _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
+                    }
+                    if (reg_flag)
                     {
                         if (!_Form1.stop_flag)
                         {
@@ -1410,13 +1436,22 @@ namespace file_touroku
                     text10 = _Form1.textBox9.Text;
                 }
                 // GetFiles builds the whole array before returning, and an inaccessible subfolder
-                // throws and aborts the entire listing. EnumerateFiles below returns paths as it
-                // finds them, but it throws in the same way partway through.
-                string[] files = Directory.GetFiles(folder_path, text10, SearchOption.AllDirectories);
+                // throws and aborts the entire listing, which is reported and gives no files.
+                // EnumerateFiles below returns paths as it finds them, but it throws in the same
+                // way partway through and keeps the paths found before.
+                string[] files = new string[0];
+                try
+                {
+                    files = Directory.GetFiles(folder_path, text10, SearchOption.AllDirectories);
+                }
+                catch (Exception ex)
+                {
+                    _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
+                }
                 foreach (string path_hold3 in files)
                 {
                     //正規表現
-                    string pattern_image = @".(jpg|jpeg|png|bmp|gif)";
+                    string pattern_image = @"\.(jpg|jpeg|png|bmp|gif)$";
                     //正規表現 
                     if (Regex.IsMatch(path_hold3, pattern_image, RegexOptions.IgnoreCase))
                     {
@@ -1436,19 +1471,26 @@ namespace file_touroku
                 {
                     textBox9 = _Form1.textBox9.Text;
                 }
-                foreach (string path_hold4 in Directory.EnumerateFiles(folder_path, textBox9, SearchOption.AllDirectories))
+                try
                 {
-                    //正規表現
-                    string pattern_image = @".(jpg|jpeg|png|bmp|gif)";
-                    //正規表現 
-                    if (Regex.IsMatch(path_hold4, pattern_image, RegexOptions.IgnoreCase))
+                    foreach (string path_hold4 in Directory.EnumerateFiles(folder_path, textBox9, SearchOption.AllDirectories))
                     {
-                        //フィルターをかける
-                        if (File.Exists(path_hold4))
+                        //正規表現
+                        string pattern_image = @"\.(jpg|jpeg|png|bmp|gif)$";
+                        //正規表現 
+                        if (Regex.IsMatch(path_hold4, pattern_image, RegexOptions.IgnoreCase))
                         {
-                            filedir_lists.Add(path_hold4);
+                            //フィルターをかける
+                            if (File.Exists(path_hold4))
+                            {
+                                filedir_lists.Add(path_hold4);
+                            }
                         }
                     }
+                }
+                catch (Exception ex)
+                {
+                    _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
                 }
                 return filedir_lists;
             }

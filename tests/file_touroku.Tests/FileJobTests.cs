@@ -26,12 +26,13 @@ namespace file_touroku.Tests
             using (var w = new Window())
             {
                 string gone = w.Picture(w.Dir, "gone.png", 64);
-                string prot = w.Picture(w.Folder("protect"), "prot.png", 64);
+                string protect = w.Folder("protect(1)");
+                string prot = w.Picture(protect, "prot.png", 64);
                 string old = w.Picture(w.Dir, "old.png", 64);
                 File.SetLastWriteTime(old, DateTime.Now.AddDays(-3));
                 w.Form.checkBox10.Checked = true;
                 w.Form.checkBox11.Checked = true;
-                w.Form.textBox8.Text = "protect";
+                w.Form.textBox8.Text = protect;
                 w.Form.checkBox7.Checked = true;
                 w.Form.checkBox6.Checked = true;
                 w.Rows(true, gone, true, prot, true, old);
@@ -63,6 +64,15 @@ namespace file_touroku.Tests
                 w.Click(w.Form.button7);
                 Assert.True(File.Exists(copied));
                 Assert.True(File.Exists(Path.Combine(target, "copied.png")));
+
+                string locked = w.Picture(w.Dir, "locked.png", 64);
+                w.Rows(true, locked);
+                using (new FileStream(locked, FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                    var error = Assert.ThrowsAny<IOException>(() => File.Copy(locked, Path.Combine(w.Dir, "x.png")));
+                    w.Click(w.Form.button7);
+                    Assert.Contains(error.Message, w.Log);
+                }
             }
         }
 
@@ -71,10 +81,11 @@ namespace file_touroku.Tests
         {
             using (var w = new Window())
             {
-                string prot = w.Picture(w.Folder("protect"), "prot.png", 64);
+                string protect = w.Folder("protect(1)");
+                string prot = w.Picture(protect, "prot.png", 64);
                 w.Form.textBox3.Text = w.Folder("target");
                 w.Form.checkBox11.Checked = true;
-                w.Form.textBox8.Text = "protect";
+                w.Form.textBox8.Text = protect;
                 w.Rows(true, prot);
                 w.Click(w.Form.button6);
                 Assert.True(File.Exists(prot));

@@ -204,6 +204,14 @@ namespace file_touroku.Tests
                     Assert.Equal(order.Item2 + ":False", Rows(w)[0]);
                     Assert.EndsWith(":True", Rows(w)[1]);
                 }
+
+                // Without checkBox1 the date is the creation time, which here is no later than the
+                // last write time.
+                w.Form.checkBox1.Checked = false;
+                w.Form.radioButton8.Checked = true;
+                Scan(w, w.Form.button1);
+                Assert.Equal("small.png:False", Rows(w)[0]);
+                Assert.True((DateTime)w.Grid.Rows[0]["date"] < DateTime.Now.AddHours(-12));
             }
         }
 
@@ -231,6 +239,16 @@ namespace file_touroku.Tests
                 Assert.Null(w.Grid);
                 Assert.Contains("重複ファイルは無いです。", w.Log);
                 Assert.Contains(Assert.Throws<ArgumentException>(() => new Regex("(")).Message, w.Log);
+
+                w.Form.textBox7.Text = "(";
+                foreach (bool parallel in new[] { false, true })
+                {
+                    w.Form.checkBox8.Checked = parallel;
+                    Scan(w, w.Form.button1);
+                    Assert.Null(w.Grid);
+                    Assert.Contains("取得ファイル数：0", w.Log);
+                    Assert.Contains(Assert.Throws<ArgumentException>(() => new Regex("(")).Message, w.Log);
+                }
             }
         }
 
