@@ -128,32 +128,32 @@ namespace file_touroku
         private void write_text_sub(string path)
         {
             string file = "folder.txt";
-            string[] date1 = null;
+            string[] folder_lines = null;
             if (File.Exists(file))
             {
                 try
                 {
                     Encoding sjisEnc = System.Text.Encoding.GetEncoding("shift_jis");
-                    date1 = File.ReadAllLines(file, sjisEnc);
+                    folder_lines = File.ReadAllLines(file, sjisEnc);
                 }
                 catch (Exception ex)
                 {
                     _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
                 }
             }
-            // A read error leaves date1 null, so the folder is still appended.
-            bool bool1 = false;
-            if (date1 != null)
+            // A read error leaves folder_lines null, so the folder is still appended.
+            bool found = false;
+            if (folder_lines != null)
             {
                 try
                 {
-                    if (date1.Length != 0)
+                    if (folder_lines.Length != 0)
                     {
-                        foreach (string str in date1)
+                        foreach (string str in folder_lines)
                         {
                             if (path.Equals(str))
                             {
-                                bool1 = true;
+                                found = true;
                             }
                         }
                     }
@@ -163,7 +163,7 @@ namespace file_touroku
                     _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
                 }
             }
-            if (!bool1)
+            if (!found)
             {
                 // The stream opens in append mode, so earlier entries are kept. A missing file is
                 // created.
@@ -297,9 +297,9 @@ namespace file_touroku
             {
                 _Form1.Invoke(new del_mes(_Form1.mes1_kansu), "取得ファイル数：" + hash_pair_lists.Count.ToString(), 2);
             }
-            catch (Exception exception1)
+            catch (Exception ex)
             {
-                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), exception1.Message, 2);
+                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
             }
             List<ulong> lists = new List<ulong>();
             //カウント1
@@ -378,10 +378,10 @@ namespace file_touroku
                     datetime = File.GetLastWriteTime(filename);
                 }
                 string GetDetails_size = "";
-                int kana_w = 0;
+                int width_num = 0;
+                string width_height = "";
                 string width = "";
-                string width1 = "";
-                string width2 = "";
+                string height = "";
                 var os = Environment.OSVersion;
                 var folderPath = Path.GetDirectoryName(filename);
                 var fileName = Path.GetFileName(filename);
@@ -404,61 +404,61 @@ namespace file_touroku
                         }
                         if (os.Version.Minor >= 1 && os.Version.Minor < 2)
                         {
-                            var GetDetails_size1 = folder.GetDetailsOf(item, 31);//増加プロパティ　サイズ
+                            var GetDetails_dimensions = folder.GetDetailsOf(item, 31);//増加プロパティ　サイズ
                             reg_chu_st_class reg_Chu_St_Class = new reg_chu_st_class(_Form1);
                             // The dimension text has the form "W x H". The first group gives the
-                            // width and the second gives the height. For "1920 x 1080", width1 is
-                            // "1920" and width2 is "1080".
-                            width1 = reg_Chu_St_Class.reg_chu_kan(GetDetails_size1, @"([0-9]+) x");
-                            width2 = reg_Chu_St_Class.reg_chu_kan(GetDetails_size1, @"x ([0-9]+)");
+                            // width and the second gives the height. For "1920 x 1080", width is
+                            // "1920" and height is "1080".
+                            width = reg_Chu_St_Class.reg_chu_kan(GetDetails_dimensions, @"([0-9]+) x");
+                            height = reg_Chu_St_Class.reg_chu_kan(GetDetails_dimensions, @"x ([0-9]+)");
                             GetDetails_size = folder.GetDetailsOf(item, 1);//増加プロパティ　サイズ
                         }
                         if (os.Version.Minor >= 2)
                         {
                             GetDetails_size = folder.GetDetailsOf(item, 1);//増加プロパティ　サイズ
-                            var GetDetails_size1 = folder.GetDetailsOf(item, 31);//増加プロパティ　サイズ
+                            var GetDetails_dimensions = folder.GetDetailsOf(item, 31);//増加プロパティ　サイズ
                             // "?" is removed before the pattern runs, so that characters shown as
                             // "?" do not split the number from the " x" separator.
-                            GetDetails_size1 = GetDetails_size1.Replace("?", "");
+                            GetDetails_dimensions = GetDetails_dimensions.Replace("?", "");
                             reg_chu_st_class reg_Chu_St_Class = new reg_chu_st_class(_Form1);
-                            width1 = reg_Chu_St_Class.reg_chu_kan(GetDetails_size1, @"([0-9]+) x");
-                            width2 = reg_Chu_St_Class.reg_chu_kan(GetDetails_size1, @"x ([0-9]+)");
+                            width = reg_Chu_St_Class.reg_chu_kan(GetDetails_dimensions, @"([0-9]+) x");
+                            height = reg_Chu_St_Class.reg_chu_kan(GetDetails_dimensions, @"x ([0-9]+)");
                             // When the combined column gives nothing, separate width and height
                             // columns are tried instead.
-                            if (string.IsNullOrEmpty(width1))
+                            if (string.IsNullOrEmpty(width))
                             {
-                                width1 = folder.GetDetailsOf(item, 178);
+                                width = folder.GetDetailsOf(item, 178);
                             }
-                            if (string.IsNullOrEmpty(width2))
+                            if (string.IsNullOrEmpty(height))
                             {
-                                width2 = folder.GetDetailsOf(item, 176);
+                                height = folder.GetDetailsOf(item, 176);
                             }
                         }
                     }
                     if (os.Version.Major < 6)
                     {
                         GetDetails_size = folder.GetDetailsOf(item, 1);//増加プロパティ　サイズ
-                        var GetDetails_size1 = folder.GetDetailsOf(item, 26);//増加プロパティ　サイズ
-                        GetDetails_size1 = GetDetails_size1.Replace("?", "");
+                        var GetDetails_dimensions = folder.GetDetailsOf(item, 26);//増加プロパティ　サイズ
+                        GetDetails_dimensions = GetDetails_dimensions.Replace("?", "");
                         reg_chu_st_class reg_Chu_St_Class = new reg_chu_st_class(_Form1);
-                        width1 = reg_Chu_St_Class.reg_chu_kan(GetDetails_size1, @"([0-9]+) x");
-                        width2 = reg_Chu_St_Class.reg_chu_kan(GetDetails_size1, @"x ([0-9]+)");
+                        width = reg_Chu_St_Class.reg_chu_kan(GetDetails_dimensions, @"([0-9]+) x");
+                        height = reg_Chu_St_Class.reg_chu_kan(GetDetails_dimensions, @"x ([0-9]+)");
                     }
                     // The separate columns can contain the unit word "ピクセル" and spaces, and these
                     // are removed so that the value parses as digits only.
-                    if (!string.IsNullOrEmpty(width2))
+                    if (!string.IsNullOrEmpty(height))
                     {
-                        width2 = width2.Replace("ピクセル", "");
-                        width2 = width2.Replace(" ", "");
-                        width2 = width2.Replace("?", "");
-                        width2 = width2.Trim();
+                        height = height.Replace("ピクセル", "");
+                        height = height.Replace(" ", "");
+                        height = height.Replace("?", "");
+                        height = height.Trim();
                     }
-                    if (!string.IsNullOrEmpty(width1))
+                    if (!string.IsNullOrEmpty(width))
                     {
-                        width1 = width1.Replace("ピクセル", "");
-                        width1 = width1.Replace(" ", "");
-                        width1 = width1.Replace("?", "");
-                        width1 = width1.Trim();
+                        width = width.Replace("ピクセル", "");
+                        width = width.Replace(" ", "");
+                        width = width.Replace("?", "");
+                        width = width.Trim();
                     }
                 }
                 catch (Exception ex)
@@ -466,14 +466,14 @@ namespace file_touroku
                     _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
                 }
 
-                // kana_w stays 0 when the width cannot be read, so such files sort as the
+                // width_num stays 0 when the width cannot be read, so such files sort as the
                 // narrowest under the width orderings.
-                if (!string.IsNullOrEmpty(width1) && Regex.IsMatch(width1, @"^[0-9]+$", RegexOptions.IgnoreCase))
+                if (!string.IsNullOrEmpty(width) && Regex.IsMatch(width, @"^[0-9]+$", RegexOptions.IgnoreCase))
                 {
                     //整数
                     try
                     {
-                        kana_w = int.Parse(width1);
+                        width_num = int.Parse(width);
                     }
                     catch (Exception ex)
                     {
@@ -483,9 +483,9 @@ namespace file_touroku
                 }
                 // width_height is filled only when both parts are pure digits. Otherwise it stays
                 // empty, giving "1920x1080" or "".
-                if (!string.IsNullOrEmpty(width1) && !string.IsNullOrEmpty(width2) && Regex.IsMatch(width1, @"^[0-9]+$", RegexOptions.IgnoreCase) && Regex.IsMatch(width2, @"^[0-9]+$", RegexOptions.IgnoreCase))
+                if (!string.IsNullOrEmpty(width) && !string.IsNullOrEmpty(height) && Regex.IsMatch(width, @"^[0-9]+$", RegexOptions.IgnoreCase) && Regex.IsMatch(height, @"^[0-9]+$", RegexOptions.IgnoreCase))
                 {
-                    width = width1 + "x" + width2;
+                    width_height = width + "x" + height;
                 }
                 // Any failure here, such as a file that was deleted after hashing, drops that file
                 // from the grouping and reports the error.
@@ -499,8 +499,8 @@ namespace file_touroku
                     dataRow["hash"] = hash_ulong;
                     dataRow["date"] = datetime;
                     dataRow["size"] = filesize;
-                    dataRow["width"] = kana_w;
-                    dataRow["width_height"] = width;
+                    dataRow["width"] = width_num;
+                    dataRow["width_height"] = width_height;
                     dataRow["GetDetails_size"] = GetDetails_size;
                     dataTable1.Rows.Add(dataRow);
                 }
@@ -837,7 +837,7 @@ namespace file_touroku
             }
             if (!_Form1.checkBox8.Checked)
             {
-                foreach (var get_url in files_Arraylists)
+                foreach (var file_path in files_Arraylists)
                 {
                     if (!_Form1.stop_flag)
                     {
@@ -867,7 +867,7 @@ namespace file_touroku
                     bool reg_flag = false;
                     try
                     {
-                        reg_flag = Regex.IsMatch(get_url, textBox7, RegexOptions.IgnoreCase);
+                        reg_flag = Regex.IsMatch(file_path, textBox7, RegexOptions.IgnoreCase);
                     }
                     catch (Exception ex)
                     {
@@ -879,7 +879,7 @@ namespace file_touroku
                         FileStream fs = null;
                         try
                         {
-                            fs = File.OpenRead(get_url);
+                            fs = File.OpenRead(file_path);
                             // The radio buttons choose the hash: 17 average, 16 perceptual, 15
                             // difference. If none is checked the hash stays 0, and the file is
                             // reported as unhashable.
@@ -896,9 +896,9 @@ namespace file_touroku
                                 hash_ulong = new CoenM.ImageHash.HashAlgorithms.DifferenceHash().Hash(fs);
                             }
                         }
-                        catch (Exception ex0)
+                        catch (Exception ex)
                         {
-                            Console.WriteLine(ex0.Message);
+                            Console.WriteLine(ex.Message);
                         }
                         finally
                         {
@@ -919,13 +919,13 @@ namespace file_touroku
                         // and never enter the map.
                         if (hash_ulong == 0)
                         {
-                            _Form1.Invoke(new del_mes(_Form1.mes1_kansu), get_url + "：ハッシュが取得できません。", 2);
+                            _Form1.Invoke(new del_mes(_Form1.mes1_kansu), file_path + "：ハッシュが取得できません。", 2);
                         }
                         else
                         {
                             // The update delegate runs only if the same path is added twice. It
                             // then keeps the hash already stored.
-                            hash_pair_lists.AddOrUpdate(get_url, hash_ulong, (key, value) => value);
+                            hash_pair_lists.AddOrUpdate(file_path, hash_ulong, (key, value) => value);
                         }
                     }
                 }
@@ -934,7 +934,7 @@ namespace file_touroku
             {
                 // Each worker reads the form controls directly. Messages are still sent through
                 // Invoke, so each report waits for the UI thread.
-                Parallel.ForEach(string_lists, parallelOptions, get_url =>
+                Parallel.ForEach(string_lists, parallelOptions, file_path =>
                 {
                     if (!_Form1.stop_flag)
                     {
@@ -965,7 +965,7 @@ namespace file_touroku
                     bool reg_flag = false;
                     try
                     {
-                        reg_flag = Regex.IsMatch(get_url, textBox7, RegexOptions.IgnoreCase);
+                        reg_flag = Regex.IsMatch(file_path, textBox7, RegexOptions.IgnoreCase);
                     }
                     catch (Exception ex)
                     {
@@ -977,7 +977,7 @@ namespace file_touroku
                         FileStream fs = null;
                         try
                         {
-                            fs = File.OpenRead(get_url);
+                            fs = File.OpenRead(file_path);
                             if (_Form1.radioButton17.Checked)
                             {
                                 hash_ulong = new CoenM.ImageHash.HashAlgorithms.AverageHash().Hash(fs);
@@ -1010,10 +1010,10 @@ namespace file_touroku
                         }
                         if (hash_ulong == 0)
                         {
-                            _Form1.Invoke(new del_mes(_Form1.mes1_kansu), get_url + "：ハッシュが取得できません。", 2);
+                            _Form1.Invoke(new del_mes(_Form1.mes1_kansu), file_path + "：ハッシュが取得できません。", 2);
                             return;
                         }
-                        hash_pair_lists.AddOrUpdate(get_url, hash_ulong, (key, value) => value);
+                        hash_pair_lists.AddOrUpdate(file_path, hash_ulong, (key, value) => value);
 
                     }
                     return;
@@ -1041,26 +1041,26 @@ namespace file_touroku
             //ストップウォッチを開始する
             stopwatch.Start();
             string file = "folder.txt";
-            string[] date1 = null;
+            string[] folder_lines = null;
             if (File.Exists(file))
             {
                 try
                 {
                     Encoding sjisEnc = System.Text.Encoding.GetEncoding("shift_jis");
-                    date1 = File.ReadAllLines(file, sjisEnc);
+                    folder_lines = File.ReadAllLines(file, sjisEnc);
                 }
                 catch (Exception ex)
                 {
                     _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
                 }
             }
-            if (date1 != null)
+            if (folder_lines != null)
             {
                 try
                 {
-                    if (date1.Length != 0)
+                    if (folder_lines.Length != 0)
                     {
-                        foreach (string str in date1)
+                        foreach (string str in folder_lines)
                         {
                             // Returning here on stop skips the timing message and leaves end_flag
                             // false.
@@ -1074,8 +1074,8 @@ namespace file_touroku
                             {
                                 return;
                             }
-                            // When checkBox4 is on, folder_get appends to folder.txt, but date1
-                            // was already read, so this loop does not see the new lines.
+                            // When checkBox4 is on, folder_get appends to folder.txt, but
+                            // folder_lines was already read, so this loop does not see the new lines.
                             table_insert(list1);
                         }
                     }
@@ -1311,12 +1311,12 @@ namespace file_touroku
         public void bt_single()
         {
             List<string> lists = new List<string>();
-            string text2 = _Form1.combo_text_read();
-            if (string.IsNullOrEmpty(text2))
+            string folder = _Form1.combo_text_read();
+            if (string.IsNullOrEmpty(folder))
             {
                 return;
             }
-            if (!Directory.Exists(text2))
+            if (!Directory.Exists(folder))
             {
                 return;
             }
@@ -1329,9 +1329,9 @@ namespace file_touroku
             Stopwatch stopwatch = new Stopwatch();
             //ストップウォッチを開始する
             stopwatch.Start();
-            if (Directory.Exists(text2))
+            if (Directory.Exists(folder))
             {
-                lists = folder_get(text2);
+                lists = folder_get(folder);
             }
             table_insert(lists);
             //ストップウォッチを止める
@@ -1340,24 +1340,24 @@ namespace file_touroku
                 stopwatch.Stop();
                 //ストップウォッチが計測した時間
                 TimeSpan ts = stopwatch.Elapsed;
-                var str2 = "";
+                var span = "";
                 if (ts.Hours != 0)
                 {
-                    str2 = str2 + ts.Hours.ToString() + "時間";
+                    span = span + ts.Hours.ToString() + "時間";
                 }
                 if (ts.Minutes != 0)
                 {
-                    str2 = str2 + ts.Minutes.ToString() + "分";
+                    span = span + ts.Minutes.ToString() + "分";
                 }
                 if (ts.Seconds != 0)
                 {
-                    str2 = str2 + ts.Seconds.ToString() + "秒";
+                    span = span + ts.Seconds.ToString() + "秒";
                 }
                 else
                 {
-                    str2 = str2 + ts.Milliseconds.ToString() + "ミリ秒";
+                    span = span + ts.Milliseconds.ToString() + "ミリ秒";
                 }
-                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), str2, 2);
+                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), span, 2);
             }
             catch (Exception ex)
             {
@@ -1428,12 +1428,12 @@ namespace file_touroku
             if (_Form1.radioButton6.Checked)
             {
                 //GetFiles　方式
-                string text10 = "*";
+                string textBox9 = "*";
                 // checkBox9 uses the wildcard from textBox9 in place of "*". The image-extension
                 // regex then narrows the result further.
                 if (_Form1.checkBox9.Checked)
                 {
-                    text10 = _Form1.textBox9.Text;
+                    textBox9 = _Form1.textBox9.Text;
                 }
                 // GetFiles builds the whole array before returning, and an inaccessible subfolder
                 // throws and aborts the entire listing, which is reported and gives no files.
@@ -1442,22 +1442,22 @@ namespace file_touroku
                 string[] files = new string[0];
                 try
                 {
-                    files = Directory.GetFiles(folder_path, text10, SearchOption.AllDirectories);
+                    files = Directory.GetFiles(folder_path, textBox9, SearchOption.AllDirectories);
                 }
                 catch (Exception ex)
                 {
                     _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
                 }
-                foreach (string path_hold3 in files)
+                foreach (string path_hold in files)
                 {
                     //正規表現
                     string pattern_image = @"\.(jpg|jpeg|png|bmp|gif)$";
                     //正規表現 
-                    if (Regex.IsMatch(path_hold3, pattern_image, RegexOptions.IgnoreCase))
+                    if (Regex.IsMatch(path_hold, pattern_image, RegexOptions.IgnoreCase))
                     {
-                        if (File.Exists(path_hold3))
+                        if (File.Exists(path_hold))
                         {
-                            filedir_lists.Add(path_hold3);
+                            filedir_lists.Add(path_hold);
                         }
                     }
                 }
@@ -1473,17 +1473,17 @@ namespace file_touroku
                 }
                 try
                 {
-                    foreach (string path_hold4 in Directory.EnumerateFiles(folder_path, textBox9, SearchOption.AllDirectories))
+                    foreach (string path_hold in Directory.EnumerateFiles(folder_path, textBox9, SearchOption.AllDirectories))
                     {
                         //正規表現
                         string pattern_image = @"\.(jpg|jpeg|png|bmp|gif)$";
                         //正規表現 
-                        if (Regex.IsMatch(path_hold4, pattern_image, RegexOptions.IgnoreCase))
+                        if (Regex.IsMatch(path_hold, pattern_image, RegexOptions.IgnoreCase))
                         {
                             //フィルターをかける
-                            if (File.Exists(path_hold4))
+                            if (File.Exists(path_hold))
                             {
-                                filedir_lists.Add(path_hold4);
+                                filedir_lists.Add(path_hold);
                             }
                         }
                     }
