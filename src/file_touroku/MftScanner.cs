@@ -1,8 +1,8 @@
 /*
  * Scans an NTFS volume's file records, filters them into a list of file paths and passes that list
  * to main_loop_class.table_insert. mft_start checks administrator rights and the drive letter from
- * TextBox17, loads all nodes with NtfsReader, calls AnalyzeSimilarity, then reports the elapsed
- * time. AnalyzeSimilarity walks the nodes with Parallel.ForEach or with a plain loop, depending on
+ * TextBox17, loads all nodes with NtfsReader, calls FilterNodes, then reports the elapsed
+ * time. FilterNodes walks the nodes with Parallel.ForEach or with a plain loop, depending on
  * checkBox8. It keeps non-directory nodes whose name matches textBox7's pattern and whose size is
  * positive. Every UI update goes through Form1.Invoke. The shared form field stop_flag is polled
  * throughout: it is set true at the start, and any check that finds it false returns early.
@@ -102,8 +102,8 @@ namespace file_touroku
 
         private bool IsAdministrator()  //     自プロセスが管理者権限で実行されているかどうかを判定する
         {
-            System.Security.Principal.WindowsPrincipal pricipal = new System.Security.Principal.WindowsPrincipal(System.Security.Principal.WindowsIdentity.GetCurrent());
-            return pricipal.IsInRole(System.Security.Principal.WindowsBuiltInRole.Administrator);
+            System.Security.Principal.WindowsPrincipal principal = new System.Security.Principal.WindowsPrincipal(System.Security.Principal.WindowsIdentity.GetCurrent());
+            return principal.IsInRole(System.Security.Principal.WindowsBuiltInRole.Administrator);
         }
 
         public void mft_start()
@@ -184,12 +184,12 @@ namespace file_touroku
             catch (Exception ex) 
             {
                 // A failure is reported and the run continues with nodes still null, which
-                // AnalyzeSimilarity treats as nothing to do, so the timing and end messages still
+                // FilterNodes treats as nothing to do, so the timing and end messages still
                 // appear.
                 _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2); ;
             }
 
-            AnalyzeSimilarity(nodes, driveInfo);
+            FilterNodes(nodes, driveInfo);
 
             try
             {
@@ -239,7 +239,7 @@ namespace file_touroku
         /// its name matches a dot followed by textBox7's pattern, it falls within the count limit
         /// when checkBox1 is on, and its size read as a long is positive.
         /// </summary>
-        private void AnalyzeSimilarity(IEnumerable<INode> nodes, System.IO.DriveInfo driveInfo)
+        private void FilterNodes(IEnumerable<INode> nodes, System.IO.DriveInfo driveInfo)
         {
             System.Collections.Generic.List<string> files_Arraylists = new System.Collections.Generic.List<string>();
 
@@ -302,13 +302,13 @@ namespace file_touroku
             // and stays 1 when the box is empty or not a number.
             if (this._Form1.checkBox8.Checked)
             {
-                String th_day = this._Form1.textBox10.Text;
+                String th_text = this._Form1.textBox10.Text;
                 int th_i = 1;
-                if(!string.IsNullOrEmpty(th_day))
+                if(!string.IsNullOrEmpty(th_text))
                 {
                     try
                     {
-                        th_i = int.Parse(th_day);
+                        th_i = int.Parse(th_text);
                     }
                     catch (Exception ex)
                     {
@@ -317,7 +317,7 @@ namespace file_touroku
                 }
                 // The message shows the raw text rather than th_i, so an unparsable entry is
                 // echoed exactly as typed.
-                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), "スレッド数：" + th_day, 2);
+                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), "スレッド数：" + th_text, 2);
 
                 try 
                 {
@@ -365,10 +365,10 @@ namespace file_touroku
                         // 10000; with 10000, an update is sent once prog_count reaches 10001, and
                         // prog_count then starts again from 0.
                         int th_count = 10000;
-                        String th_day = this._Form1.textBox4.Text;
+                        String th_text = this._Form1.textBox4.Text;
                         try
                         {
-                            th_count = int.Parse(th_day);
+                            th_count = int.Parse(th_text);
                         }
                         catch (Exception ex)
                         {
@@ -425,10 +425,10 @@ namespace file_touroku
                     if (this._Form1.checkBox1.Checked) // 一括
                     {
                         int th_count = 10000;
-                        String th_day = this._Form1.textBox1.Text;
+                        String th_text = this._Form1.textBox1.Text;
                         try
                         {
-                            th_count = int.Parse(th_day);
+                            th_count = int.Parse(th_text);
                         }
                         catch (Exception ex)
                         {
@@ -500,10 +500,10 @@ namespace file_touroku
                     if (this._Form1.checkBox3.Checked) // プログレスバー有効
                     {
                         int th_count = 10000;
-                        String th_day = this._Form1.textBox4.Text;
+                        String th_text = this._Form1.textBox4.Text;
                         try
                         {
-                            th_count = int.Parse(th_day);
+                            th_count = int.Parse(th_text);
                         }
                         catch (Exception ex)
                         {
@@ -544,10 +544,10 @@ namespace file_touroku
                             if (this._Form1.checkBox1.Checked) // 一括
                             {
                                 int th_count = 10000;
-                                String th_day = this._Form1.textBox1.Text;
+                                String th_text = this._Form1.textBox1.Text;
                                 try
                                 {
-                                    th_count = int.Parse(th_day);
+                                    th_count = int.Parse(th_text);
                                 }
                                 catch (Exception ex)
                                 {

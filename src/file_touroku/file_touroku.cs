@@ -53,7 +53,7 @@ namespace file_touroku
     public class del_class
     {
         Form1 _Form1 = null;
-        List<string> begfore_List = null;//今回の
+        List<string> before_List = null;//今回の
         Dictionary<string, string> dic_List = null;
 
 
@@ -312,7 +312,7 @@ namespace file_touroku
         public void move_func()
         {
             dic_List = new Dictionary<string, string>();
-            begfore_List = new List<string>();
+            before_List = new List<string>();
             string move_path = _Form1.textBox3.Text;
             if (string.IsNullOrEmpty(move_path))
             {
@@ -373,9 +373,9 @@ namespace file_touroku
                         // check keeps Dictionary.Add from throwing on a duplicate row. Both
                         // collections are rebuilt on every call, so they hold only the current
                         // run.
-                        if (!begfore_List.Contains(path))
+                        if (!before_List.Contains(path))
                         {
-                            begfore_List.Add(path);
+                            before_List.Add(path);
                             // The entry is recorded before the age, protect and existence checks,
                             // so it also holds paths that are not moved.
                             dic_List.Add(path, after_path);
