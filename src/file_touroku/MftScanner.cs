@@ -186,7 +186,7 @@ namespace file_touroku
                 // A failure is reported and the run continues with nodes still null, which
                 // FilterNodes treats as nothing to do, so the timing and end messages still
                 // appear.
-                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2); ;
+                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
             }
 
             FilterNodes(nodes, driveInfo);
@@ -225,7 +225,7 @@ namespace file_touroku
             }
             catch (Exception ex)
             {
-                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2); ;
+                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
             }
 
             _Form1.Invoke(new del_mes(_Form1.mes1_kansu), "終わりました。",2);
@@ -287,7 +287,7 @@ namespace file_touroku
             }
             catch (Exception ex)
             {
-                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2); ;
+                _Form1.Invoke(new del_mes(_Form1.mes1_kansu), ex.Message, 2);
             }
 
             int prog_count = 0;

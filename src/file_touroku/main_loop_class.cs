@@ -216,8 +216,7 @@ namespace file_touroku
             System.Diagnostics.Stopwatch sw = new System.Diagnostics.Stopwatch();
             //ストップウォッチを開始する
             sw.Start();
-            List<string> lists = new List<string>();
-            lists = folder_get(folder);
+            List<string> lists = folder_get(folder);
             table_insert(lists);
             //ストップウォッチを止める
             sw.Stop();
@@ -608,7 +607,7 @@ namespace file_touroku
                 }
 
                 // Groups with a single member are not duplicates and are left out of table2.
-                if (dataset_count > 1 && dataset_count > 1)
+                if (dataset_count > 1)
                 {
                     // In pattern mode, rows are marked by matching the path against the regex in
                     // textBox11, not by their place in the order. radioButton18 marks paths that
@@ -617,14 +616,12 @@ namespace file_touroku
                     // none.
                     if (_Form1.radioButton19.Checked || _Form1.radioButton18.Checked)
                     {
-                        int count3 = 0;
                         foreach (var dataRow in dataSetitem)
                         {
                             if (!_Form1.stop_flag)
                             {
                                 return;
                             }
-                            count3 = count3 + 1;
                             try
                             {
                                 var width_hold = dataRow["width_height"].ToString();
@@ -632,7 +629,6 @@ namespace file_touroku
                                 var GetDetails_size_hold = dataRow["GetDetails_size"].ToString();
                                 UInt64 hash_hold = (UInt64)dataRow["hash"];
                                 var fileName_hold = Path.GetFileName(path_hold);
-                                int width_hold_h = (int)dataRow["width"];
                                 var size_hold = (long)dataRow["size"];
                                 var date_hold = DateTime.Parse(dataRow["date"].ToString());
                                 var dataRow2 = dataTable2.NewRow();
@@ -710,7 +706,6 @@ namespace file_touroku
                                 var GetDetails_size_hold = dataRow["GetDetails_size"].ToString();
                                 UInt64 hash_hold = (UInt64)dataRow["hash"];
                                 var fileName_hold = Path.GetFileName(path_hold);
-                                int width_hold_h = (int)dataRow["width"];
                                 var size_hold = (long)dataRow["size"];
                                 var date_hold = DateTime.Parse(dataRow["date"].ToString());
                                 var dataRow2 = dataTable2.NewRow();
@@ -1068,8 +1063,7 @@ namespace file_touroku
                             {
                                 return;
                             }
-                            List<string> list1 = new List<string>();
-                            list1 = folder_get(str);
+                            List<string> list1 = folder_get(str);
                             if (!_Form1.stop_flag)
                             {
                                 return;

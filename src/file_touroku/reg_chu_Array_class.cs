@@ -25,9 +25,8 @@ namespace file_touroku
         {
             try
             {
-                // The @ only marks an identifier, so uketori2 is taken as the pattern text; an
-                // invalid pattern throws, and the error is reported along with uketori.
-                Regex reg = new Regex(@uketori2, RegexOptions.IgnoreCase);
+                // An invalid pattern throws, and the error is reported along with uketori.
+                Regex reg = new Regex(uketori2, RegexOptions.IgnoreCase);
                 for (Match m = reg.Match(uketori); m.Success; m = m.NextMatch())
                 {
                     if (!watashi.Contains(m.Groups[1].Value))

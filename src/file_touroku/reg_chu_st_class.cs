@@ -24,7 +24,7 @@ namespace file_touroku
             String ret = "";
             try
             {
-                Regex reg = new Regex(@reg_st, RegexOptions.IgnoreCase);
+                Regex reg = new Regex(reg_st, RegexOptions.IgnoreCase);
                 for (Match m = reg.Match(text); m.Success; m = m.NextMatch())
                 {
                     ret = m.Groups[1].Value;
